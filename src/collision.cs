@@ -288,8 +288,8 @@ public class collision : MonoBehaviour
             GameObject.Find("rubber2").transform.localScale = new Vector2(0, 0);
             GameObject.Find("tire6").transform.localScale = new Vector2(1, 1);
             GameObject.Find("tire66").transform.localScale = new Vector2(1, 1);
-            GameObject.Find("rim4").transform.localScale = new Vector2(0, 0);
-            GameObject.Find("rim44").transform.localScale = new Vector2(0, 0);
+            GameObject.Find("rim6").transform.localScale = new Vector2(0, 0);
+            GameObject.Find("rim66").transform.localScale = new Vector2(0, 0);
 
         }
         if (air_pump.tyres == 5)
@@ -306,8 +306,8 @@ public class collision : MonoBehaviour
         {
             GameObject.Find("rubber1").transform.localScale = new Vector2(0, 0);
             GameObject.Find("rubber2").transform.localScale = new Vector2(0, 0);
-            GameObject.Find("rim6").transform.localScale = new Vector2(0, 0);
-            GameObject.Find("rim66").transform.localScale = new Vector2(0, 0);
+            GameObject.Find("rim4").transform.localScale = new Vector2(0, 0);
+            GameObject.Find("rim44").transform.localScale = new Vector2(0, 0);
             GameObject.Find("tire4").transform.localScale = new Vector2(1, 1);
             GameObject.Find("tire44").transform.localScale = new Vector2(1, 1);
 
