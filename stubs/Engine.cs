@@ -11,7 +11,7 @@ namespace UnityEngine
 {
 	public static class Engine
 	{
-		public const float deltaTime = 1f / 60;
+		internal const float deltaTime = 1f / 60;
 		const float gravity = 9.81f;
 
 		class Routine
@@ -30,8 +30,8 @@ namespace UnityEngine
 		internal static readonly List<Object> doomed = new List<Object>();
 		internal static int? pendingScene;
 
-		public static int frame { get; private set; }
-		public static double time => frame / 60.0;
+		internal static int frame { get; private set; }
+		internal static double time => frame / 60.0;
 
 		/// <summary>The build settings' scene list: builds scene N once the old one has gone.</summary>
 		public static Action<int> sceneList;

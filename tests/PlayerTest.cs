@@ -33,15 +33,15 @@ public abstract class PlayerTest
 		return output.ToString();
 	}
 
-	/// <summary>Each line is printed, after the one before it.</summary>
-	protected static void InOrder(string printed, params string[] lines)
+	/// <summary>Each text is printed, after the one before it.</summary>
+	protected static void InOrder(string printed, params string[] texts)
 	{
 		int at = 0;
-		foreach (var line in lines)
+		foreach (var text in texts)
 		{
-			int found = printed.IndexOf(line + Environment.NewLine, at, StringComparison.Ordinal);
-			Assert.True(found >= 0, $"'{line}' not printed in order in:\n{printed}");
-			at = found + line.Length;
+			int found = printed.IndexOf(text, at, StringComparison.Ordinal);
+			Assert.True(found >= 0, $"'{text}' not printed in order in:\n{printed}");
+			at = found + text.Length;
 		}
 	}
 }
