@@ -57,7 +57,7 @@ public static class Scenes
 				Tk2dButton("drill", wheels.gameObject, "drill", false);
 				for (int t = 1; t <= 6; t++) Tk2dButton("t" + t, wheels.gameObject, "t" + t, true);
 				Tk2dButton("Gas", wheels.gameObject, "gas", false);
-				Greyed("next", wheels.pump, "next", true);
+				Next(wheels.pump, true);
 				Greyed("back", needleCollider.gameObject, "back", true);
 				break;
 			case 6:
