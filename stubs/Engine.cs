@@ -96,7 +96,6 @@ namespace UnityEngine
 				child.gone = true;
 				GameObject.all.Remove(child);
 			}
-			routines.RemoveAll(r => r.owner.Gone);
 		}
 
 		internal static void StartCoroutine(MonoBehaviour owner, string name, IEnumerator body) =>
