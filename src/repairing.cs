@@ -16,6 +16,8 @@ public class repairing : MonoBehaviour
         kapra1 = false;
         kapra2 = false;
         kapra3 = false;
+        weld1 = false;
+        weld2 = false;
 
         iTween.MoveTo(GameObject.Find("bar"), iTween.Hash("x", -4.165f, "y", 0.081f, "time",1f, "easetype",iTween.EaseType.easeOutBounce));
 
@@ -47,8 +49,8 @@ public class repairing : MonoBehaviour
     }
 
     /// <summary>
-    /// Static, so these flags keep their values across scene reloads; Start resets only the kapra
-    /// flags.
+    /// Static, so these flags keep their values across scene reloads; Start resets the kapra and
+    /// weld flags.
     /// </summary>
     public static bool kapra1 = false;
     public static bool kapra2;

@@ -3,13 +3,6 @@ using Xunit;
 
 public class RepairTests : PlayerTest
 {
-	public RepairTests()
-	{
-		// Start resets only the cloth's flags.
-		repairing.weld1 = false;
-		repairing.weld2 = false;
-	}
-
 	[Fact]
 	public void EachStepOpensTheNextUpToTheWheels()
 	{
@@ -67,11 +60,15 @@ public class RepairTests : PlayerTest
 	[Fact]
 	public void WelderIsDoneOnlyWhenBothBreaksAreClear()
 	{
-		Play(4, "");
-		Spread("weld_rct", "weld_rct1");
-		Enable("weld");
-		Assert.Contains("box does not respond", Then("click weld\nwait 2\ndrag welder weld_rct 200\nclick box"));
-		Assert.DoesNotContain("does not respond", Then("drag welder weld_rct1 200\nclick box"));
+		// The second pass, as after a replay, comes to the scene with both breaks welded in the first.
+		for (int pass = 0; pass < 2; pass++)
+		{
+			Play(4, "");
+			Spread("weld_rct", "weld_rct1");
+			Enable("weld");
+			Assert.Contains("box does not respond", Then("click weld\nwait 2\ndrag welder weld_rct 200\nclick box"));
+			Assert.DoesNotContain("does not respond", Then("drag welder weld_rct1 200\nclick box"));
+		}
 	}
 
 	/// <summary>Sets the targets apart, which all stand at the origin where the scene does not place them.</summary>
