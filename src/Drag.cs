@@ -831,6 +831,7 @@ public class Drag : MonoBehaviour
 			iTween.Resume(this.gameObject);
 			GameObject.Find ("pick_s").GetComponent<AudioSource> ().Play ();
 			GameObject.Find ("weld_s").GetComponent<AudioSource>().Pause ();
+			GameObject.Find ("spark").GetComponent<ParticleSystem>().Stop ();
 			GameObject.Find ("ind8").transform.localScale = new Vector2 (0, 0);
 			GameObject.Find ("ind9").transform.localScale = new Vector2 (0, 0);
 			// iTween.Stop removes the blade's looping rotation, where Pause would not. A new
@@ -870,12 +871,14 @@ public class Drag : MonoBehaviour
 		if (gameObject.transform.name=="duster"){
 			iTween.Resume(this.gameObject);
 			GameObject.Find ("pick_s").GetComponent<AudioSource> ().Play ();
+			GameObject.Find ("duster_s").GetComponent<AudioSource>().Pause ();
 			GameObject.Find ("ind1").transform.localScale = new Vector2 (0,0);
 			GameObject.Find ("bubbles").GetComponent<ParticleSystem>().Stop ();
 		}
 		if (gameObject.transform.name=="kapra1"){
 			iTween.Resume(this.gameObject);
 			GameObject.Find ("pick_s").GetComponent<AudioSource> ().Play ();
+			GameObject.Find ("kapra_s").GetComponent<AudioSource>().Pause ();
 			GameObject.Find ("ind1").transform.localScale = new Vector2 (0,0);
 
 		}

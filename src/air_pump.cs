@@ -233,10 +233,13 @@ public class air_pump : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Board leaves, then the Gas button wakes; it stays disabled until then.
+	/// The design buttons go off at once, so one design is chosen; the board leaves, then the Gas
+	/// button wakes; it stays disabled until then.
 	/// </summary>
 	IEnumerator t_action()
 	{
+		for (int i = 1; i <= 6; i++)
+			GameObject.Find ("t" + i).GetComponent<tk2dButton> ().enabled = false;
 		yield return new WaitForSeconds(0.5f);
 
 		iTween.MoveTo(GameObject.Find("board"), iTween.Hash("y",-6.5f, "time", 2f, "easetype",iTween.EaseType.easeInOutBack));

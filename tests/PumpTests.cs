@@ -8,11 +8,11 @@ public class PumpTests : PlayerTest
 		var printed = Play(5, string.Join("\n",
 			"press air_pump1", "click Gas", "wait 1", "click drill", "wait 2",
 			"drag driller drill_rct1", "wait 8", "show tyr11", "drag driller drill_rct2", "wait 10", "show tyr22",
-			"click next", "click t3", "wait 2", "click Gas", "wait 3", "press air_pump1", "wait 3", "release air_pump1",
+			"click next", "click t3", "click t1", "wait 2", "click Gas", "wait 3", "press air_pump1", "wait 3", "release air_pump1",
 			"show tire3", "show rim3", "wait 4", "click next", "wait 0.1"));
 		InOrder(printed, "air_pump1 does not respond", "Gas does not respond",
 			"sound screw_s plays", "sound screw_s stops", "tyr11 at (0.00, -",
-			"sound screw_s plays", "sound screw_s stops", "tyr22 at (0.00, -", "next does not respond",
+			"sound screw_s plays", "sound screw_s stops", "tyr22 at (0.00, -", "next does not respond", "t1 does not respond",
 			"tire3 at (0.00, 0.00) scale (1.00, 1.00)", "rim3 at (0.00, 0.00) scale (0.00, 0.00)",
 			"particles taskparticles play", "sound task_s plays", "scene 6");
 	}
