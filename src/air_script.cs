@@ -66,7 +66,7 @@ public class air_script : MonoBehaviour
 
 				yield return new WaitForSeconds (0.2f);
 				
-				celebratons ();
+				celebrations ();
 
 				yield return new WaitForSeconds (2.5f);
 		// Next shows and gets its collider about 3.9 s after release, once the effects have
@@ -76,7 +76,7 @@ public class air_script : MonoBehaviour
 
 
 		}
-		void celebratons()
+		void celebrations()
 		{
 				GameObject.Find ("taskparticles").GetComponent<ParticleSystem> ().Play ();
 				GameObject.Find ("task_s").GetComponent<AudioSource> ().Play ();

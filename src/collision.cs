@@ -55,7 +55,7 @@ public class collision : MonoBehaviour
         yield return new WaitForSeconds(1);
         iTween.ScaleTo(GameObject.Find("gas_meter"), iTween.Hash("x", 0f, "y", 0f, "time", 0.2f, "easetype", iTween.EaseType.linear));
         yield return new WaitForSeconds(0.2f);
-        celebratons();
+        celebrations();
         yield return new WaitForSeconds(2.5f);
         Debug.Log("good");
         // Alpha 1 makes the greyed next button visible; enabling tk2dButton is what makes it
@@ -63,7 +63,7 @@ public class collision : MonoBehaviour
         GameObject.Find("next").GetComponent<tk2dSprite>().color = new Color(1, 1,1, 1);
         GameObject.Find("next").GetComponent<tk2dButton>().enabled = true;
     }
-    void celebratons()
+    void celebrations()
     {
         GameObject.Find("taskparticles").GetComponent<ParticleSystem>().Play();
         GameObject.Find("task_s").GetComponent<AudioSource>().Play();

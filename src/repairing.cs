@@ -462,7 +462,7 @@ public class repairing : MonoBehaviour
         iTween.RotateTo(GameObject.Find("main_car_frnt"), iTween.Hash("z", 0f, "time", 1f, "easetype", iTween.EaseType.easeOutBounce));
 
         yield return new WaitForSeconds(1f);
-        celebratons();
+        celebrations();
         yield return new WaitForSeconds(2.5f);
         // Full alpha makes the next button visible; it is only made active once the final step is
         // done.
@@ -476,7 +476,7 @@ public class repairing : MonoBehaviour
         SceneManager.LoadScene(5);
     }
 
-    void celebratons()
+    void celebrations()
     {
         GameObject.Find("taskparticles").GetComponent<ParticleSystem>().Play();
         GameObject.Find("task_s").GetComponent<AudioSource>().Play();

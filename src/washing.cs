@@ -70,7 +70,7 @@ public class washing : MonoBehaviour {
 		yield return new WaitForSeconds (0.1f);
 		iTween.MoveTo (GameObject.Find("kapra1"),iTween.Hash("x",6.13,"y",1.84f,"time",1.0f,"easetype",iTween.EaseType.easeOutBack));	
 		yield return new WaitForSeconds (1.0f);
-		celebratons ();
+		celebrations ();
 		yield return new WaitForSeconds (2.5f);
 		// The next button is shown and enabled 3.6 s after kapra() starts (0.1 + 1.0 + 2.5).
 		GameObject.Find ("next").GetComponent<tk2dSprite>().color=new Color(1f,1f,1f,1f);
@@ -81,7 +81,7 @@ public class washing : MonoBehaviour {
 		// Build index 8 must match the scene order in the build settings.
 		SceneManager.LoadScene (8);
 	}
-	void celebratons()
+	void celebrations()
 	{
 		GameObject.Find("taskparticles").GetComponent<ParticleSystem>().Play();
 		GameObject.Find ("task_s").GetComponent<AudioSource> ().Play ();
