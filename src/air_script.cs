@@ -40,10 +40,10 @@ public class air_script : MonoBehaviour
 		{
 		
 				// Letting go freezes the needle where it is; celebrate runs only while
-				// collision.aalo is true, otherwise the player can press again.
+				// collision.inflated is true, otherwise the player can press again.
 				iTween.Pause (GameObject.Find ("meter_needle"));
 
-				if (collision.aalo) {
+				if (collision.inflated) {
 						Debug.Log ("exit");
 						StartCoroutine ("celebrate");
 				}

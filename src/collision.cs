@@ -15,7 +15,7 @@ public class collision : MonoBehaviour
     /// Static, so it outlives a scene load; every exit path (back, end.replay, end.home) clears it
     /// by hand.
     /// </summary>
-    public static bool aalo;
+    public static bool inflated;
 
     void Awake()
     {
@@ -24,7 +24,7 @@ public class collision : MonoBehaviour
         // Statics keep their value across LoadScene, so Awake clears them before any trigger can
         // fire in the new scene.
         air_script.up = false;
-        aalo = false;
+        inflated = false;
         col1 = false;
         col2 = false;
     }
@@ -86,7 +86,7 @@ public class collision : MonoBehaviour
     {
         if (target.gameObject.tag == "collider1")
         {
-            aalo = true;
+            inflated = true;
             col1 = true;
             // Starts the 0.1 second sprite swap; the celebrate check below runs at once and does
             // not wait for it.
@@ -234,7 +234,7 @@ public class collision : MonoBehaviour
     void back()
 	{
         air_script.up = false;
-        aalo = false;
+        inflated = false;
         col1 = false;
         col2 = false;
         SceneManager.LoadScene(5);

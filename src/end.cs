@@ -68,13 +68,13 @@ public class end : MonoBehaviour
 
         GameManager.Instance.carCondition = true;
         air_script.up = false;
-        collision.aalo = false;
+        collision.inflated = false;
     }
     void home()
     {
         SceneManager.LoadScene(0);
         GameManager.Instance.carCondition = true;
         air_script.up = false;
-        collision.aalo = false;
+        collision.inflated = false;
     }
 }

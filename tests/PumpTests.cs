@@ -24,10 +24,10 @@ public class PumpTests : PlayerTest
 		InOrder(printed, "not_sign at (0.00, 0.00) scale (1.00, 1.00) alpha 1.00", "not_sign at (0.00, 0.00) scale (1.00, 1.00) alpha 0.00",
 			"particles blast1 play", "particles blast2 play", "sound break_s plays",
 			"rim3 at (0.00, 0.00) scale (1.00, 1.00)", "tire3 at (0.00, 0.00) scale (0.00, 0.00)", "air_pump1 not found");
-		Assert.True(collision.aalo);
+		Assert.True(collision.inflated);
 		air_script.up = true;
 		InOrder(Then("release air_pump1\nclick back\nwait 0.1"), "scene 5", "aho");
-		Assert.False(collision.aalo);
+		Assert.False(collision.inflated);
 		Assert.False(air_script.up);
 	}
 

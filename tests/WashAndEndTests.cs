@@ -23,11 +23,11 @@ public class WashAndEndTests : PlayerTest
 		foreach (var (button, scene) in new[] { ("home", "scene 0"), ("replay", "scene 2") })
 		{
 			air_pump.tyres = 6;
-			collision.aalo = true;
+			collision.inflated = true;
 			air_script.up = true;
 			var printed = Play(9, $"wait 0.1\nshow tire4\nshow tire6\nclick {button}\nwait 0.1");
 			InOrder(printed, "ad: show Chartboost interstitial", "tire4 at (0.00, 0.00) scale (1.00, 1.00)", "tire6 not found", scene);
-			Assert.False(collision.aalo);
+			Assert.False(collision.inflated);
 			Assert.False(air_script.up);
 			Assert.Null(GameObject.FindActive("cars"));
 			Assert.Null(GameObject.FindActive("tires"));
