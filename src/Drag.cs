@@ -68,10 +68,10 @@ public class Drag : MonoBehaviour
 			GameObject.Find ("ind4").transform.localScale = new Vector2 (1, 1);
 
 		}
-		// The cutter has two targets. repairing.chk picks which marker is shown: 1 shows ind5 and
-		// 2 shows ind6. Any other value shows nothing and does no pause.
+		// The cutter has two targets. repairing.cutterStage picks which marker is shown: 1 shows
+		// ind5 and 2 shows ind6. Any other value shows nothing and does no pause.
 		if(gameObject.transform.name=="cutter"){
-			if (repairing.chk==1){
+			if (repairing.cutterStage==1){
 				iTween.Pause(this.gameObject);
 				GameObject.Find ("cutter").transform.localScale = new Vector2 (1f, 1f);
 				GetComponent<Renderer> ().sortingOrder = 13;
@@ -79,7 +79,7 @@ public class Drag : MonoBehaviour
 				gameObject.transform.localScale = new Vector2 (1f, 1f);
 				GameObject.Find ("ind5").transform.localScale = new Vector2 (1, 1);
 			}
-			if (repairing.chk==2){
+			if (repairing.cutterStage==2){
 				iTween.Pause(this.gameObject);
 				GameObject.Find ("cutter").transform.localScale = new Vector2 (1f, 1f);
 				GetComponent<Renderer> ().sortingOrder = 13;
@@ -129,10 +129,10 @@ public class Drag : MonoBehaviour
 				"looptype", iTween.LoopType.loop));
 			iTween.Resume (GameObject.Find ("blade"));
 		}
-		// repairing.chk1 selects the brush target in the same way that chk selects the cutter
-		// target.
+		// repairing.brushStage selects the brush target in the same way that cutterStage selects the
+		// cutter target.
 		if (gameObject.transform.name=="brush"){
-			if (repairing.chk1==1){
+			if (repairing.brushStage==1){
 				iTween.Pause(this.gameObject);
 				GameObject.Find ("brush").transform.localScale = new Vector2 (1f, 1f);
 				GetComponent<Renderer> ().sortingOrder = 10;
@@ -140,7 +140,7 @@ public class Drag : MonoBehaviour
 				gameObject.transform.localScale = new Vector2 (1f, 1f);
 				GameObject.Find ("ind8").transform.localScale = new Vector2 (1, 1);
 			}
-			if (repairing.chk1==2){
+			if (repairing.brushStage==2){
 				iTween.Pause(this.gameObject);
 				GameObject.Find ("brush").transform.localScale = new Vector2 (1f, 1f);
 				GetComponent<Renderer> ().sortingOrder = 10;
@@ -149,9 +149,9 @@ public class Drag : MonoBehaviour
 				GameObject.Find ("ind9").transform.localScale = new Vector2 (1, 1);
 			}
 		}
-		// air_pump.chk2 selects the drill target: 1 shows ind11 and 2 shows ind12.
+		// air_pump.drillerStage selects the drill target: 1 shows ind11 and 2 shows ind12.
 		if (gameObject.transform.name=="driller"){
-			if (air_pump.chk2==1){
+			if (air_pump.drillerStage==1){
 				iTween.Pause(this.gameObject);
 				GameObject.Find ("driller").transform.localScale = new Vector2 (1f, 1f);
 				GetComponent<Renderer> ().sortingOrder = 10;
@@ -159,7 +159,7 @@ public class Drag : MonoBehaviour
 				gameObject.transform.localScale = new Vector2 (1f, 1f);
 				GameObject.Find ("ind11").transform.localScale = new Vector2 (1, 1);
 			}
-			if (air_pump.chk2==2){
+			if (air_pump.drillerStage==2){
 				iTween.Pause(this.gameObject);
 				GameObject.Find ("driller").transform.localScale = new Vector2 (1f, 1f);
 				GetComponent<Renderer> ().sortingOrder = 10;
@@ -376,9 +376,9 @@ public class Drag : MonoBehaviour
 		}
 		if(gameObject.transform.name=="cutter")
 		{
-			// repairing.chk must match the target being tested. With chk 1 only cutter_rct is
-			// tested, and with chk 2 only cutter_rct1.
-			if (repairing.chk==1){
+			// repairing.cutterStage must match the target being tested. With cutterStage 1 only
+			// cutter_rct is tested, and with cutterStage 2 only cutter_rct1.
+			if (repairing.cutterStage==1){
 			if (curPosition.x>GameObject.Find ("cutter_rct").GetComponent<Renderer>().bounds.min.x)
 			{
 				if (curPosition.x<GameObject.Find ("cutter_rct").GetComponent<Renderer>().bounds.max.x)
@@ -397,7 +397,7 @@ public class Drag : MonoBehaviour
 			}
 			}
 
-			if (repairing.chk==2){
+			if (repairing.cutterStage==2){
 			if (curPosition.x>GameObject.Find ("cutter_rct1").GetComponent<Renderer>().bounds.min.x)
 			{
 				if (curPosition.x<GameObject.Find ("cutter_rct1").GetComponent<Renderer>().bounds.max.x)
@@ -578,9 +578,9 @@ public class Drag : MonoBehaviour
 
 		}
 		// The brush reuses the weld_rct and weld_rct1 areas as drop targets. It is selected by
-		// repairing.chk1: 1 selects weld_rct and 2 selects weld_rct1.
+		// repairing.brushStage: 1 selects weld_rct and 2 selects weld_rct1.
 		if (gameObject.transform.name=="brush"){
-			if (repairing.chk1==1)
+			if (repairing.brushStage==1)
 				{
 					if (curPosition.x>GameObject.Find ("weld_rct").GetComponent<Renderer>().bounds.min.x)
 					{
@@ -600,7 +600,7 @@ public class Drag : MonoBehaviour
 					}
 				}
 
-			if (repairing.chk1==2){
+			if (repairing.brushStage==2){
 			if (curPosition.x>GameObject.Find ("weld_rct1").GetComponent<Renderer>().bounds.min.x)
 			{
 				if (curPosition.x<GameObject.Find ("weld_rct1").GetComponent<Renderer>().bounds.max.x)
@@ -622,7 +622,7 @@ public class Drag : MonoBehaviour
 		// The drill targets belong to air_pump and not to repairing. Completion calls
 		// air_pump.driller.
 		if (gameObject.transform.name=="driller"){
-			if (air_pump.chk2==1)
+			if (air_pump.drillerStage==1)
 				{
 					if (curPosition.x>GameObject.Find ("drill_rct1").GetComponent<Renderer>().bounds.min.x)
 					{
@@ -642,7 +642,7 @@ public class Drag : MonoBehaviour
 					}
 				}
 
-			if (air_pump.chk2==2){
+			if (air_pump.drillerStage==2){
 			if (curPosition.x>GameObject.Find ("drill_rct2").GetComponent<Renderer>().bounds.min.x)
 			{
 				if (curPosition.x<GameObject.Find ("drill_rct2").GetComponent<Renderer>().bounds.max.x)
@@ -798,13 +798,13 @@ public class Drag : MonoBehaviour
 			GameObject.Find ("ind4").transform.localScale = new Vector2 (0,0);
 		}
 		if (gameObject.transform.name=="cutter"){
-			if (repairing.chk==1){
+			if (repairing.cutterStage==1){
 				iTween.Resume(this.gameObject);
 				GetComponent<Renderer> ().sortingOrder = 10;
 				GameObject.Find ("pick_s").GetComponent<AudioSource> ().Play ();
 				GameObject.Find ("ind5").transform.localScale = new Vector2 (0,0);
 			}
-			if (repairing.chk==2){
+			if (repairing.cutterStage==2){
 				iTween.Resume(this.gameObject);
 				GetComponent<Renderer> ().sortingOrder = 10;
 				GameObject.Find ("pick_s").GetComponent<AudioSource> ().Play ();
@@ -839,29 +839,29 @@ public class Drag : MonoBehaviour
 			iTween.Stop (GameObject.Find ("blade"));
 		}
 		if (gameObject.transform.name=="brush"){
-			if (repairing.chk1==1){
+			if (repairing.brushStage==1){
 				iTween.Resume(this.gameObject);
 				GetComponent<Renderer> ().sortingOrder = 10;
 				GameObject.Find ("pick_s").GetComponent<AudioSource> ().Play ();
 				GameObject.Find ("ind8").transform.localScale = new Vector2 (0,0);
 			}
-			if (repairing.chk1==2){
+			if (repairing.brushStage==2){
 				iTween.Resume(this.gameObject);
 				GetComponent<Renderer> ().sortingOrder = 10;
 				GameObject.Find ("pick_s").GetComponent<AudioSource> ().Play ();
 				GameObject.Find ("ind9").transform.localScale = new Vector2 (0,0);
 			}
 		}
-		// With the idle motion resumed, a tool whose chk2 is neither 1 nor 2 was never paused in
-		// OnMouseDown, so there is nothing to resume.
+		// With the idle motion resumed, a tool whose drillerStage is neither 1 nor 2 was never paused
+		// in OnMouseDown, so there is nothing to resume.
 		if (gameObject.transform.name=="driller"){
-			if (air_pump.chk2==1){
+			if (air_pump.drillerStage==1){
 			iTween.Resume(this.gameObject);
 			GetComponent<Renderer> ().sortingOrder =10;
 			GameObject.Find ("pick_s").GetComponent<AudioSource> ().Play ();
 			GameObject.Find ("ind11").transform.localScale = new Vector2 (0,0);
 			}
-			if (air_pump.chk2==2){
+			if (air_pump.drillerStage==2){
 				iTween.Resume(this.gameObject);
 				GetComponent<Renderer> ().sortingOrder = 10;
 				GameObject.Find ("pick_s").GetComponent<AudioSource> ().Play ();

@@ -11,7 +11,7 @@ public class air_pump : MonoBehaviour {
 	/// <summary>
 	/// Progress flag set to 1 once the driller is out and to 2 after the first wheel is off.
 	/// </summary>
-	public static int chk2=0;
+	public static int drillerStage=0;
 	/// <summary>
 	/// Chosen design 1..6, set by t1..t6; static so it outlives this component.
 	/// </summary>
@@ -47,7 +47,7 @@ public class air_pump : MonoBehaviour {
 		iTween.MoveTo (GameObject.Find ("driller"), iTween.Hash ("x", 3.79f, "y", 1.39f,"time",0.8f, "delay", 0.5f, "easetype", iTween.EaseType.easeOutBack));
 		GameObject.Find ("driller").AddComponent <Drag> ();
 		GameObject.Find ("driller").AddComponent <ScaleBtnEffect> ();
-		chk2 = 1;
+		drillerStage = 1;
 	}
 
 	public void driller()
@@ -100,7 +100,7 @@ public class air_pump : MonoBehaviour {
 		// wheel.
 		GameObject.Find ("driller").AddComponent<Drag> ();
 		GameObject.Find ("driller").AddComponent <ScaleBtnEffect> ();
-		chk2 = 2;
+		drillerStage = 2;
 
 	}
 

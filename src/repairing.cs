@@ -126,12 +126,12 @@ public class repairing : MonoBehaviour
         iTween.MoveTo(GameObject.Find("cutter"), iTween.Hash("x", 3.79f, "y", 1.39f, "time", 0.8f, "delay", 0.5f, "easetype", iTween.EaseType.easeOutBounce));
         GameObject.Find("cutter").AddComponent<Drag>();
         GameObject.Find("cutter").AddComponent<ScaleBtnEffect>();
-        // chk is static so other scripts can see which cut stage is active: 1 while the first
-        // mirror is cut, 2 after it has been placed.
-        chk = 1;
+        // cutterStage is static so other scripts can see which cut stage is active: 1 while the
+        // first mirror is cut, 2 after it has been placed.
+        cutterStage = 1;
     }
 
-    public static int chk;
+    public static int cutterStage;
 
     int count;
     
@@ -211,7 +211,7 @@ public class repairing : MonoBehaviour
         // Resumes the cutter, which Mirror paused elsewhere, so the player can drag it again for
         // the second cut.
         iTween.Resume(GameObject.Find("cutter"));
-        chk = 2;
+        cutterStage = 2;
     }
 
     public void Mirror2()
@@ -273,7 +273,7 @@ public class repairing : MonoBehaviour
         GameObject.Find("box").GetComponent<tk2dButton>().enabled = true;
     }
 
-    public static int chk1;
+    public static int brushStage;
 
 
     void box()
@@ -286,7 +286,7 @@ public class repairing : MonoBehaviour
 
         GameObject.Find("brush").AddComponent<Drag>();
         GameObject.Find("brush").AddComponent<ScaleBtnEffect>();
-        chk1 = 1;
+        brushStage = 1;
         // Hides the first weld mark until the first brush pass finishes; brush_action1 restores it
         // to full size.
         GameObject.Find("weld_rct1").transform.localScale = new Vector2(0f, 0f);
@@ -337,7 +337,7 @@ public class repairing : MonoBehaviour
 
         GameObject.Find("brush").AddComponent<Drag>();
         iTween.Resume(GameObject.Find("brush"));
-        chk1 = 2;
+        brushStage = 2;
         GameObject.Find("weld_rct1").transform.localScale = new Vector2(1f, 1f);
     }
     IEnumerator brush_action2()
