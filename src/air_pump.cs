@@ -23,7 +23,7 @@ public class air_pump : MonoBehaviour {
 	/// Counts driller presses: the first starts the first wheel, the second starts the second,
 	/// later presses do nothing.
 	/// </summary>
-	private int count2=0;
+	private int drillerCount=0;
 
 	// Use this for initialization
 	void Start () {
@@ -52,8 +52,8 @@ public class air_pump : MonoBehaviour {
 
 	public void driller()
 	{
-		count2++;
-		if (count2 == 1) 
+		drillerCount++;
+		if (drillerCount == 1) 
 		{
 			StartCoroutine ("drill_action1");
 
@@ -64,7 +64,7 @@ public class air_pump : MonoBehaviour {
 			Destroy (GameObject.Find ("driller").GetComponent <iTween>());
 		}
 
-		if (count2 == 2) 
+		if (drillerCount == 2) 
 		{
 			StartCoroutine ("drill_action2");
 			Destroy (GameObject.Find ("driller").GetComponent<ScaleBtnEffect> ());

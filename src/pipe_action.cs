@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class pipe_action : MonoBehaviour
 {
-    private bool conti;
+    private bool holding;
     public GameObject pump;
     // Use this for initialization
     void Start()
@@ -18,7 +18,7 @@ public class pipe_action : MonoBehaviour
     {
         // Hold state read by Update; enter and exit are expected from the UI button's pointer
         // events.
-        conti = true;
+        holding = true;
         GameObject.Find("water_s").GetComponent<AudioSource>().Play();
         GameObject.Find("water_particles").GetComponent<ParticleSystem>().Play();
         GameObject.Find("water_drop").GetComponent<ParticleSystem>().Play();
@@ -54,7 +54,7 @@ public class pipe_action : MonoBehaviour
     }
     public void exit()
     {
-        conti = false;
+        holding = false;
         GameObject.Find("water_s").GetComponent<AudioSource>().Stop();
         GameObject.Find("ind2").transform.localScale = new Vector2(1, 1);
         GameObject.Find("water_particles").GetComponent<ParticleSystem>().Stop();
@@ -68,7 +68,7 @@ public class pipe_action : MonoBehaviour
     {
 
 
-        if (conti == true)
+        if (holding == true)
         {
             // Fades 0.005 alpha per frame, so about 200 frames of holding clear the bubbles; the
             // rate follows frame rate.

@@ -133,19 +133,19 @@ public class repairing : MonoBehaviour
 
     public static int cutterStage;
 
-    int count;
+    int cutterCount;
     
     public void cutter()
     {
         // The first call cuts the first mirror and the second call cuts the second one; any later
-        // call does nothing, and count is never reset.
-        count++;
+        // call does nothing, and cutterCount is never reset.
+        cutterCount++;
 
-        if (count == 1) {
+        if (cutterCount == 1) {
             StartCoroutine("cutter_action");
         }
 
-        if (count == 2) {
+        if (cutterCount == 2) {
             StartCoroutine("cutter_action2");
         }
     }
@@ -292,22 +292,22 @@ public class repairing : MonoBehaviour
         GameObject.Find("weld_rct1").transform.localScale = new Vector2(0f, 0f);
     }
 
-    int count1 = 0;
+    int brushCount = 0;
 
     public void brush()
     {
         // Same two-pass scheme as cutter: pass 1 covers paste1, pass 2 covers paste2, later calls
         // do nothing.
-        count1++;
+        brushCount++;
 
-        if (count1==1) {
+        if (brushCount==1) {
 
 
 
             StartCoroutine("brush_action1");
         }
 
-        if (count1==2) {
+        if (brushCount==2) {
 
             StartCoroutine("brush_action2");
         }
